@@ -14,8 +14,9 @@ namespace WebInstaller
         private static extern bool SetProcessDPIAware();
         static string appName      = "Melraria Scan App";
         static string appExe       = Path.Combine(Path.GetTempPath(), appName + " Installer.exe");
-        static string downloadPath = "https://w4.melraria.example/public/MelrariaLauncher/SAPP_Release/Melraria_Scan_App_Installer_";
-        static string versionPath  = "https://w4.melraria.example/public/MelrariaLauncher/SAPP_Release/version.txt";
+        static string server       = Environment.GetEnvironmentVariable("WEBINSTALLER_SERVER") ?? "https://w4.melraria.example";
+        static string downloadPath = server + "/public/MelrariaLauncher/SAPP_Release/Melraria_Scan_App_Installer_";
+        static string versionPath  = server + "/public/MelrariaLauncher/SAPP_Release/version.txt";
 
         static Installer mainForm;
 
