@@ -98,9 +98,16 @@ namespace WebInstaller
             }
 
             mainForm.Close();
-            Process myProcess = Process.Start(appExe);
+            try
+            {
+                Process myProcess = Process.Start(appExe);
 
-            myProcess.WaitForExit();
+                myProcess.WaitForExit();
+            }
+            catch (Win32Exception)
+            {
+                // declined or failed to start
+            }
             if (File.Exists(appExe))
             {
                 File.Delete(appExe);
