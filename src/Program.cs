@@ -42,7 +42,7 @@ namespace WebInstaller
         {
             try
             {
-                using (var webResponse = (HttpWebResponse)(((HttpWebRequest)WebRequest.Create(location)).GetResponse()))
+                using (var webResponse = WebRequest.Create(location).GetResponse())
                 using (var stream = new StreamReader(webResponse.GetResponseStream()))
                 {
                     return stream.ReadToEnd().Trim();
@@ -61,7 +61,7 @@ namespace WebInstaller
         {
             try
             {
-                using (var productFound = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(location)).GetResponse())
+                using (var productFound = WebRequest.Create(location).GetResponse())
                 using (var cln = new WebClient())
                 {
                     mainForm.ChangeLabelText("Downloading");
