@@ -100,9 +100,7 @@ namespace WebInstaller
             mainForm.Close();
             try
             {
-                Process myProcess = Process.Start(appExe);
-
-                myProcess.WaitForExit();
+                Process.Start(appExe).WaitForExit();
             }
             catch (Win32Exception)
             {
