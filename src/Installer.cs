@@ -15,7 +15,7 @@ namespace WebInstaller
             label1.Text = text;
         }
 
-        public void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        public void DownloadProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             progressBar1.Value = e.ProgressPercentage;
         }

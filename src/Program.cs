@@ -66,7 +66,7 @@ namespace WebInstaller
                 {
                     mainForm.ChangeLabelText("Downloading");
                     cln.DownloadProgressChanged +=
-                        mainForm.backgroundWorker1_ProgressChanged;
+                        mainForm.DownloadProgressChanged;
                     cln.DownloadFileCompleted += RunInstaller;
                     cln.DownloadFileAsync(new Uri(location), appExe);
                 }
