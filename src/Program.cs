@@ -43,9 +43,9 @@ namespace WebInstaller
             try
             {
                 using (var webResponse = WebRequest.Create(location).GetResponse())
-                using (var stream = new StreamReader(webResponse.GetResponseStream()))
+                using (var reader = new StreamReader(webResponse.GetResponseStream()))
                 {
-                    return stream.ReadToEnd().Trim();
+                    return reader.ReadToEnd().Trim();
                 }
             }
             catch
